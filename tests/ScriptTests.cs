@@ -231,7 +231,7 @@ public class ScriptTests {
 			Assert.True(t.localScale == new Vector3(1, 2, 2));
 			Assert.Same(row.transform, t.parent);
 			Assert.Equal(1f, trees[i].GetComponent<MeshRenderer>().material.color.g);
-			turned += t.rotation * Vector3.forward == -Vector3.forward ? 1 : 0;
+			turned += t.rotation * Vector3.forward == new Vector3(0, 0, -1) ? 1 : 0;
 		}
 		Assert.InRange(turned, 8, 32);
 	}
