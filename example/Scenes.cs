@@ -27,7 +27,7 @@ public static class Scenes {
 		return levelFade;
 	}
 
-	static GameObject Player(float z) {
+	static GameObject Player(float z) { //at the origin, on a walkable ground box centred at z
 		Make("Ground", 0, -0.5f, z).AddComponent<BoxCollider>().size = new Vector3(6, 1, 32);
 		GameObject player = Make("Player", 0, 0, 0);
 		player.tag = "Player";
