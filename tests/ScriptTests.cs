@@ -244,6 +244,8 @@ public class ScriptTests {
 		Run(1);
 		Quaternion turned = stone.transform.rotation;
 		Assert.True(turned * Vector3.forward != Vector3.forward);
+		Run(1);
+		Assert.True(stone.transform.rotation * Vector3.forward != turned * Vector3.forward); //keeps spinning far away
 		Assert.True(stone.transform.localScale == new Vector3(1, 1, 1));
 		player.transform.position = new Vector3(0, 0, 50);
 		Run(1);
