@@ -85,7 +85,7 @@ public static class Scenes {
 		camera.start_z_limit = 0;
 		camera.end_z_limit = 20;
 		LevelFade fade = Fade(player);
-		fade.restart_pos = new Vector3(0, 0, 0);
+		fade.restart_pos = Vector3.zero;
 
 		GameObject torch = Make("Torch", 2, 2, 3);
 		torch.AddComponent<Light>().range = 8;

@@ -91,7 +91,7 @@ public class ObeliskScript : MonoBehaviour {
 		if(Vector3.Distance(transform.position, player.transform.position) <= 4) {
 			// At distance 1 with the default 2.5 this gives 2.5*3/4 = 1.875. At distance 4 it
 			// reaches 0. Beyond 4 units the intensity is not written.
-			float intensity = (float) interactIntensity * (4-Vector3.Distance(transform.position, player.transform.position)) / (4); //calculate the brightness proportional to distance
+			float intensity = interactIntensity * (4-Vector3.Distance(transform.position, player.transform.position)) / (4); //calculate the brightness proportional to distance
 			interactSpot.GetComponent<Light>().intensity = intensity;
 		}
 		// canInteract is only changed through ObeliskTrigger, so it stays true until the player

@@ -27,7 +27,7 @@ public class RuneScale : MonoBehaviour {
 		// Axes with shorter distances arrive first.
 		if(target_to_use.x != transform.localScale.x || target_to_use.y != transform.localScale.y || target_to_use.z != transform.localScale.z) { //should lerp
 			//i wonder if this is what you were supposed to do to vectors. probably.
-			Vector3 scale_to_set = new Vector3(0,0,0);
+			Vector3 scale_to_set = Vector3.zero;
 			// A zero target on an axis leaves that axis at its current scale. So zero means "don't
 			// change this axis" rather than "shrink to nothing".
 			if(transform.localScale.x != target_to_use.x && target_to_use.x != 0f) { //jank again
