@@ -22,8 +22,7 @@ public class EndLogic : MonoBehaviour {
 			}
 		}
 		if(loadinglevel) { //has faded out
-			Color c = levelFade.getColor();
-			Debug.Log(c.a);
+			Debug.Log(levelFade.getColor().a);
 			// This loads at half opacity, earlier than the 0.9 used by LevelEnd and MenuLogic.
 			if(levelFade.getColor().a >= 0.5) {
 				SceneManager.LoadScene(to_level_index); //load the next scene (menu in this case)

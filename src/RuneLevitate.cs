@@ -34,8 +34,7 @@ public class RuneLevitate : MonoBehaviour {
 			} else {
 				y_to_set = transform.position.y;
 			}
-			Vector3 new_position = new Vector3(transform.position.x, y_to_set, transform.position.z); //set the position
-			transform.position = new_position;
+			transform.position = new Vector3(transform.position.x, y_to_set, transform.position.z); //set the position
 		}
 	}
 	public void Trigger() {//put this in levitate state

@@ -17,11 +17,9 @@ public class RuneRotate : MonoBehaviour {
 		if(isTriggered) { //should be rotated
 			// Lerp with t = speed*deltaTime covers a fixed fraction of the remaining angle each
 			// frame, 1/60 at speed 1 and 60 fps. It slows as it nears the target.
-			Quaternion to_set = Quaternion.Lerp(transform.rotation, Quaternion.Euler(target_rotation.x, target_rotation.y, target_rotation.z), speed * Time.deltaTime);
-			transform.rotation = to_set;
+			transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.Euler(target_rotation.x, target_rotation.y, target_rotation.z), speed * Time.deltaTime);
 		} else { //shouldn't be rotated
-			Quaternion to_set = Quaternion.Lerp(transform.rotation, start_rotation, speed * Time.deltaTime);
-			transform.rotation = to_set;
+			transform.rotation = Quaternion.Lerp(transform.rotation, start_rotation, speed * Time.deltaTime);
 		}
 	}
 	public void Trigger() { //set whether the stone should be in rotated state

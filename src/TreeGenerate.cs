@@ -17,8 +17,7 @@ public class TreeGenerate : MonoBehaviour {
 			// 24 units out.
 			GameObject instantiated = (GameObject)Instantiate(myTree, transform.position + new Vector3(0,0,i*treeDist*treeScale), Quaternion.identity);
 			instantiated.transform.localScale = new Vector3(1,treeScale,treeScale);
-			float rando = Random.value;
-			if(rando > 0.5f) {
+			if(Random.value > 0.5f) {
 				instantiated.transform.rotation = Quaternion.Euler(0,180,0);
 			}
 			instantiated.transform.parent = transform;
