@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-//the jobs that cross scripts or need their scene, in the example's scenes driven by input
+//what crosses scripts or needs its scene, in the example's scenes driven by input
 public class SceneTests {
 	static void Load(int index) {
 		Scenes.Register();

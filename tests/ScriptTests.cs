@@ -5,7 +5,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)] //the engine's state is static
 
-//the jobs that live in one script on its own object, run through the stand-in's frame loop
+//what one script does on its own object, run through the stand-in's frame loop
 public class ScriptTests {
 	public ScriptTests() { //an empty scene
 		Input.axes.Clear();
